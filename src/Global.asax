@@ -1,0 +1,1 @@
+<%@ Application Inherits="Grid_table.MvcApplication" %>
