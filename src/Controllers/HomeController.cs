@@ -82,7 +82,7 @@ namespace Grid_table.Controllers
         {
             DataTable table = GetData();
             var data = table.Select().ToList().AsQueryable();
-            return View(table);
+            return View(data);
         }
     }
 }
