@@ -35,13 +35,13 @@ namespace Grid_table.Controllers
             }
 
             // Four rating levels keyed 1 to 4, handed to the view through ViewBag.
-            List<KeyValuePair<int, string>> list2 = new List<KeyValuePair<int, string>>();
-            list2.Add(new KeyValuePair<int, string>(1, "Fully Achieves Expectations"));
-            list2.Add(new KeyValuePair<int, string>(2, "Consistently Surpasses Expectations"));
-            list2.Add(new KeyValuePair<int, string>(3, "Frequently Exceeds Expectations"));
-            list2.Add(new KeyValuePair<int, string>(4, "Needs Development"));
+            List<KeyValuePair<int, string>> ratings = new List<KeyValuePair<int, string>>();
+            ratings.Add(new KeyValuePair<int, string>(1, "Fully Achieves Expectations"));
+            ratings.Add(new KeyValuePair<int, string>(2, "Consistently Surpasses Expectations"));
+            ratings.Add(new KeyValuePair<int, string>(3, "Frequently Exceeds Expectations"));
+            ratings.Add(new KeyValuePair<int, string>(4, "Needs Development"));
 
-            ViewBag.Rating = list2.AsQueryable();
+            ViewBag.Rating = ratings.AsQueryable();
 
             return View(list.AsQueryable());
             
