@@ -20,7 +20,7 @@ namespace Grid_table.Controllers
             // Untyped columns hold text, so ID is parsed back to int here; a non-numeric ID would
             // throw.
             DataTable table = GetData();
-            List<Grid_table.Models.Objective> list = new List<Grid_table.Models.Objective>();
+            List<Objective> list = new List<Objective>();
             foreach(DataRow dr in table.Rows)
             {
                 Objective obj = new Objective
@@ -81,7 +81,7 @@ namespace Grid_table.Controllers
         public ActionResult GridData()
         {
             DataTable table = GetData();
-            var data = table.Select().ToList().AsQueryable();
+            var data = table.Select().AsQueryable();
             return View(data);
         }
     }
